@@ -30,7 +30,7 @@ namespace IAmMrBeast
             Logger.LogInfo("Hiiiiiiiiiiii :3");
         }
 
-        static string pluginPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
+        static string pluginPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         private static string imgPath = Path.Combine(pluginPath, "title.png");
 
         IEnumerator GetAndReplaceLogo()
