@@ -96,8 +96,8 @@ namespace IAmMrBeast
                 if (titleImage)
                 {
                     // Throws if this child path is absent or has no RawImage.
-                    var l = __instance.transform.Find("Canvas/Corner Anchor/Logo").gameObject;
-                    l.GetComponent<RawImage>().texture = titleImage;
+                    var logo = __instance.transform.Find("Canvas/Corner Anchor/Logo").gameObject;
+                    logo.GetComponent<RawImage>().texture = titleImage;
                 }
             }
         }
